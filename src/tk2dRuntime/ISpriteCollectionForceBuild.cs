@@ -1,0 +1,17 @@
+using System;
+
+using UnityEngine;
+
+using Random = UnityEngine.Random;
+
+namespace tk2dRuntime
+{
+    /// <summary>
+    /// Lets a collection change rebuild only the components that report using it.
+    /// </summary>
+    public interface ISpriteCollectionForceBuild
+    {
+        bool UsesSpriteCollection(tk2dSpriteCollectionData spriteCollection);
+        void ForceBuild();
+    }
+}
