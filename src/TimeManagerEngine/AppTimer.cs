@@ -1,0 +1,8 @@
+namespace TimeManagerEngine
+{
+	// The scene's game clock, so that a reloaded level starts again at full speed.
+	public class AppTimer : wqLocalSingletonBehaviour<AppTimer>
+	{
+		public float gameTimeScale = 1f;
+	}
+}
