@@ -135,11 +135,12 @@ namespace UnityEngine
 			LoadLevel(index.ToString());
 		}
 
-		// A change of scene ends the running coroutines.
+		// A change of scene ends the running coroutines, and the old scene's objects will not start.
 		public static void LoadLevel(string name)
 		{
 			levelAsked = name;
 			running.Clear();
+			starting.Clear();
 		}
 
 		// Advances one frame as the player loop does: Start first, then the coroutines that are due.
