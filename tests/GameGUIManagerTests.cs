@@ -16,6 +16,12 @@ public class GameGUIManagerTests
 		return scene;
 	}
 
+	static void FinishTasks(GameScene scene)
+	{
+		scene.Send("TaskManager AddTaskProgress gather_food 10");
+		scene.Send("TaskManager AddTaskProgress build_worker_house01 1");
+	}
+
 	static string Leave(GameScene scene, string line)
 	{
 		Application.levelAsked = null;
@@ -61,8 +67,7 @@ public class GameGUIManagerTests
 	{
 		GameScene scene = Load(49, 2);
 		Player.I.levelStars[48] = 3;
-		scene.Send("TaskManager AddTaskProgress gather_food 10");
-		scene.Send("TaskManager AddTaskProgress build_worker_house01 1");
+		FinishTasks(scene);
 		Assert.Equal(3, Player.I.levelStars[48]);
 		Assert.Equal(50, Player.I.MaxAvailableLevel);
 		Assert.Equal("3", PlayerPrefs.GetString("levelStars", null).Split(',')[48]);
@@ -124,8 +129,7 @@ public class GameGUIManagerTests
 		Player.I.levelStars[4] = 0;
 		Player.I.MaxAvailableLevel = 30;
 		int max = Player.I.MaxAvailableLevel;
-		scene.Send("TaskManager AddTaskProgress gather_food 10");
-		scene.Send("TaskManager AddTaskProgress build_worker_house01 1");
+		FinishTasks(scene);
 		Assert.Equal(2, Player.I.levelStars[4]);
 		Assert.Equal(max, Player.I.MaxAvailableLevel);
 	}
