@@ -99,7 +99,7 @@ namespace TimeManagerEngine
 			Player.Instance.levelStars[Player.Instance.CurrentLevel - 1] = Mathf.Max(Player.Instance.levelStars[Player.Instance.CurrentLevel
 				        - 1],
 				        Player.Instance.currStarsAmount);
-			Player.Instance.MaxAvailableLevel = Player.Instance.CurrentLevel + 1;
+			Player.Instance.MaxAvailableLevel = Mathf.Max(Player.Instance.MaxAvailableLevel, Player.Instance.CurrentLevel + 1);
 			Player.Instance.Save();
 
 			AudioManager.I.PlaySound(AudioClipId.sound_mission_completed, 3f);

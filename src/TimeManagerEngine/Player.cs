@@ -34,8 +34,7 @@ namespace TimeManagerEngine
 		public int MaxAvailableLevel
 		{
 			get { return maxAvailableLevel; }
-			// Never lowered, so replaying an early level keeps the later ones open.
-			set { maxAvailableLevel = Mathf.Max(maxAvailableLevel, value); }
+			set { maxAvailableLevel = value; }
 		}
 
 		public bool TutorialEnabled
