@@ -196,10 +196,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Random
-	{
-	}
-
 	// The animator: it plays nothing.
 	public class Animation : Component
 	{

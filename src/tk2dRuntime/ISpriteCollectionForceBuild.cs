@@ -1,9 +1,3 @@
-using System;
-
-using UnityEngine;
-
-using Random = UnityEngine.Random;
-
 namespace tk2dRuntime
 {
     /// <summary>
