@@ -36,11 +36,6 @@ namespace UnityEngine
 
 		public bool activeSelf { get; private set; }
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T component = new T();

@@ -125,7 +125,7 @@ namespace TimeManagerEngine
 
 		public void UIBlockerSetActive(bool val)
 		{
-			uiBlocker.gameObject.SetActive(val);
+			uiBlocker.SetActive(val);
 		}
 		
 		IEnumerator IE_FinishLevel()
