@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace TimeManagerEngine
 {
     public enum TaskType
