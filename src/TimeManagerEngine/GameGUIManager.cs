@@ -96,9 +96,8 @@ namespace TimeManagerEngine
 			// Keeps the best star result for this level, so a replay with fewer stars never lowers
 			// it (stored 3, now 2 gives 3). levelStars is indexed from zero, so level 1 uses slot
 			// 0.
-			Player.Instance.levelStars[Player.Instance.CurrentLevel - 1] = Mathf.Max(Player.Instance.levelStars[Player.Instance.CurrentLevel
-				        - 1],
-				        Player.Instance.currStarsAmount);
+			Player.Instance.levelStars[Player.Instance.CurrentLevel - 1] = Mathf.Max(Player.Instance.levelStars[Player.Instance.CurrentLevel - 1],
+				Player.Instance.currStarsAmount);
 			Player.Instance.MaxAvailableLevel = Mathf.Max(Player.Instance.MaxAvailableLevel, Player.Instance.CurrentLevel + 1);
 			Player.Instance.Save();
 
@@ -265,6 +264,6 @@ namespace TimeManagerEngine
 			}
 
 			windowManager.ChangeWndTo("ConfirmPanel", true, true, true);
-	}
+		}
 	}
 }
