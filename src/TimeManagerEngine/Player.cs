@@ -16,7 +16,6 @@ namespace TimeManagerEngine
 		public string NextScene;
 		// Comics01 to Comics07.
 		public int[] comicsShowed = Load("comicsShowed", 7);
-		int maxAvailableLevel = PlayerPrefs.GetInt("MaxAvailableLevel", 1);
 		bool tutorialEnabled = PlayerPrefs.GetInt("TutorialEnabled", 1) == 1;
 
 		public event Action event_tutorial_enabled_changed;
@@ -31,11 +30,7 @@ namespace TimeManagerEngine
 			get { return I; }
 		}
 
-		public int MaxAvailableLevel
-		{
-			get { return maxAvailableLevel; }
-			set { maxAvailableLevel = value; }
-		}
+		public int MaxAvailableLevel { get; set; } = PlayerPrefs.GetInt("MaxAvailableLevel", 1);
 
 		public bool TutorialEnabled
 		{
@@ -50,7 +45,7 @@ namespace TimeManagerEngine
 		public void Save()
 		{
 			PlayerPrefs.SetString("levelStars", string.Join(",", levelStars));
-			PlayerPrefs.SetInt("MaxAvailableLevel", maxAvailableLevel);
+			PlayerPrefs.SetInt("MaxAvailableLevel", MaxAvailableLevel);
 			PlayerPrefs.SetString("comicsShowed", string.Join(",", comicsShowed));
 			PlayerPrefs.SetInt("TutorialEnabled", tutorialEnabled ? 1 : 0);
 		}
